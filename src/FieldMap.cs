@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using FixUI;
 using Loading;
-using Common;
+using static Common;
 
 public class FieldMap : Field
 {
@@ -57,6 +57,7 @@ public class FieldMap : Field
             ButtonObject b = t.Find("marker").GetComponent<ButtonObject>();
             b.Init();
             b.AddCancel(SetDefaultAnimation);
+            b.AddClick(() => ChangeMap(Manager.SceneType.Area, (Data.AreaData.eArea)b.id, 0));
             buttons.Add(b);
 
             t = t.Find("dog");
@@ -86,6 +87,7 @@ public class FieldMap : Field
         var v = map.transform.Find("villa");
         b_villa = v.Find("marker").GetComponent<ButtonObject>();
         b_villa.Init();
+        b_villa.AddClick(() => ChangeMap(Manager.SceneType.Villa, area, 0));
         if (data.villa_data.reg == 0)
         {
             b_villa.SetMarkSprite(SpriteCommon.GetLockIcon());
@@ -151,6 +153,8 @@ public class FieldMap : Field
                     reserved_next_scene = Scene.Wagon;
                     reserved_scene_id = (int)area;
                     area_prompt = new AreaPrompt(this, this.transform.parent, area);
+                    area_prompt.ok_b.AddClick(FixNextArea);
+                    area_prompt.cancel_b.AddClick(CancelNextArea);
                 }
             }
             else

@@ -1,9 +1,7 @@
 using UnityEngine;
 using FixUI;
 using Loading;
-using Common;
-using ResKey;
-using ResKey.Text.Pattern;
+using static Common;
 
 public class FieldOpening : Field
 {

@@ -1,8 +1,7 @@
 using UnityEngine;
-using UnityEngine.Tilemaps;
 using System;
 using System.Collections.Generic;
-using Data;
+using static Data;
 
 public class FurnitureData : MonoBehaviour {
   // 照明部品

@@ -311,7 +311,7 @@ public class SpriteCommon : MonoBehaviour
 
 	public static Sprite GetDevelopmentText(Data.eLang lang)
 	{
-		return instance.development_text[(int)lang];
+		return instance.development_text[(int)Data.ConvertLang(lang)];
 	}
 
 

@@ -1,0 +1,5 @@
+public class CharacterUI {
+  public enum UIType {
+    Status,
+  }
+}

@@ -1,0 +1,7 @@
+public class Crepe {
+  public enum Mode {
+    Normal,
+    Mini,
+    Max,
+  }
+}

@@ -1,0 +1,5 @@
+public class Feels {
+  public enum Type {
+    Max,
+  }
+}

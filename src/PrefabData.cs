@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public static class PrefabData {
+  public static GameObject GetUIWagon() {
+    return (GameObject)Resources.Load("Prefab/UI/Wagon");
+  }
+}

@@ -1,0 +1,5 @@
+public enum RequiredText {
+  RequiredBath,
+  RequiredBad,
+  Max,
+}

@@ -1,0 +1,5 @@
+public class Review {
+  public enum State {
+    Max,
+  }
+}

@@ -1,0 +1,5 @@
+public class Route {
+  public enum SpecificID {
+    None,
+  }
+}

@@ -1,0 +1,5 @@
+public class RouteNode {
+  public enum Motion {
+    None,
+  }
+}

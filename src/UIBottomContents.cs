@@ -1,0 +1,5 @@
+public class UIBottomContents {
+  public enum ControllerType {
+    Map,
+  }
+}

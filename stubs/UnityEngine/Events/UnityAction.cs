@@ -1,0 +1,5 @@
+// Stand-in for the Unity engine: event callbacks.
+namespace UnityEngine.Events;
+
+public delegate void UnityAction();
+public delegate void UnityAction<T0>(T0 arg0);

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine: an editor hint with no effect here.
+using System;
+namespace UnityEngine;
+
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class HideInInspector : Attribute {}

@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine: a named placeholder with no content.
+namespace UnityEngine;
+
+public class Material : Object {}
