@@ -34,8 +34,8 @@ public static class Utils {
   public static Color Alpha(Color color, float a) {
     return new Color(color.r, color.g, color.b, a);
   }
-  // 小数第3位まで切り上げ
+  // 小数第3位まで切り上げ (decimal は float の有効桁で丸めるので 0.018000001 は 0.018 のまま)
   public static float Ceil3rd(float v) {
-    return Mathf.Ceil(v * 1000f) / 1000f;
+    return (float)(System.Math.Ceiling((decimal)v * 1000m) / 1000m);
   }
 }

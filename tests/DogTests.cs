@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-public class OpeningTests : Play {
+public class DogTests : Play {
   [Fact]
   public void NewGameDressesTheDogSpeaksAndLeavesForTheWagon() {
     Start();
@@ -48,6 +48,34 @@ public class OpeningTests : Play {
     Frames(1.2f);
     Assert.Equal((0, 0), (dog.target.RouteCount(), dog.target.expire));
     Assert.True(dog.target.IsThereLastPos(dog.transform.position));
+  }
+
+  [Fact]
+  public void DogDrawsClothesByDirectionPoseAndReplica() {
+    Start();
+    var dog = new Common.CharacterArea(Common.CharacterArea.Type.Popup, m, m.transform, Character.Type.Dog, 0, new Clothes.Set { head = 1, tops = 1, bottoms = 0 }, CharacterUI.UIType.Status).character;
+    var p = dog.parts;
+    dog.SetDir(Entity.Dir.Right);
+    dog.SetPose(CharacterParts.Pose.Stay_3);
+    dog.SetGraphics();
+    Assert.Equal(("cook_hat_side", new Color(1f, 0.6f, 0.6f), true), (p.head.sprite.name, p.head.color, p.head.flipX));
+    Assert.Equal(("shirt_1_side_0_M", new Color(0.6f, 0.6f, 1f)), (p.tops[1].sprite.name, p.tops[1].color));
+    Assert.Equal(("pants_1_side_0_R", Color.white), (p.bottoms[2].sprite.name, p.bottoms[2].color));
+
+    dog.SetPose(CharacterParts.Pose.Sleep_1);
+    dog.SetGraphics();
+    Assert.Equal((null, null, null), (p.head.sprite, p.tops[0].sprite, p.bottoms[0].sprite));
+    dog.clothes = new Clothes.Set { head = 0, tops = 0, bottoms = 0 };
+    dog.SetGraphics();
+    Assert.Equal(("night_cap_side", "pajamas_0_side_0_L"), (p.head.sprite.name, p.tops[0].sprite.name));
+    Assert.Equal("pajamas_0_down_1_R", SpriteClothes.Tops(0, Entity.Dir.Down, CharacterParts.Pose.Sleep_1, CharacterParts.Parts.Tops_R, 1).name);
+
+    dog.SetPose(CharacterParts.Pose.SwimmingStay_1);
+    dog.SetGraphics();
+    Assert.Equal((null, null, "pants_3_side_0_L"), (p.head.sprite, p.tops[0].sprite, p.bottoms[0].sprite.name));
+    dog.SetPose(CharacterParts.Pose.ShakeOff_1);
+    dog.SetGraphics();
+    Assert.Equal((null, null, null), (p.head.sprite, p.tops[2].sprite, p.bottoms[2].sprite));
   }
 
   [Fact]
