@@ -10,8 +10,8 @@ public static class Program {
     m.ui_camera = camera;
     return m;
   }
-  static void Frames(float seconds) {
-    for(float t = 0f; t < seconds; t += 0.1f) {
+  static void FramesUntil(Func<bool> done) {
+    for(int i = 0; i < 1000 && !done(); i++) {
       Engine.Step(0.1f);
     }
   }
@@ -26,7 +26,7 @@ public static class Program {
     var camera = new GameObject("Main Camera").AddComponent<Camera>();
 
     var m = StartManager(camera);
-    Frames(8f);
+    FramesUntil(() => SceneManager.lastLoaded != null);
     var data = Data.Load();
     Console.WriteLine($"opening: done={data.opening} head={data.worker[data.main_id].clothes.head} scene={SceneManager.lastLoaded} next={Loading.Loading.next_scene} {Loading.Loading.next_id}");
 
@@ -34,11 +34,12 @@ public static class Program {
     data.Save();
     UnityEngine.Object.Destroy(m.gameObject);
     m = StartManager(camera);
-    Frames(0.2f);
+    Engine.Step(0.1f); // Manager.Start opens the map
+    Engine.Step(0.1f); // its opening frame ends and the markers are set up
     Tap(m, "FieldMap/outside/bg/area_1/marker");
     Console.WriteLine($"purchase: price shown={m.transform.Find("FieldMapPlus/price/text").GetComponent<TextMesh>().text}");
     Tap(m, "FieldMapPlus/ok_button");
-    Frames(2f);
+    FramesUntil(() => m.transform.Find("FieldMapPlus/Dog/Speech") == null);
     data = Data.Load();
     Console.WriteLine($"purchase: coins={data.coin} woods owned={data.store_data[1].reg == 1} ui coins={UI.coin} next={Loading.Loading.next_scene} {Loading.Loading.next_id}");
   }
