@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.Text.Json;
 namespace UnityEngine;
 
@@ -88,7 +87,7 @@ static class Prefab {
       return l;
     }
     if (v.ValueKind == JsonValueKind.Object) {
-      var o = t.IsValueType || t.GetConstructor(Type.EmptyTypes) is not null ? Activator.CreateInstance(t) : RuntimeHelpers.GetUninitializedObject(t);
+      var o = Activator.CreateInstance(t);
       foreach (var p in v.EnumerateObject()) Set(o, p.Name, p.Value, holder);
       return o;
     }
