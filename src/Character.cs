@@ -61,13 +61,10 @@ public class Character : Entity {
   }
   // フィールドのマスクの内側だけに表示する
   public void FieldCookingMask() {
-    foreach(var sr in Renderers()) {
+    foreach(var sr in new SpriteRenderer[] { parts.head, parts.tops[0], parts.tops[1], parts.tops[2], parts.bottoms[0], parts.bottoms[1], parts.bottoms[2] }) {
       sr.gameObject.layer = LayerMask.NameToLayer("Field");
       sr.maskInteraction = SpriteMaskInteraction.VisibleInsideMask;
     }
-  }
-  private SpriteRenderer[] Renderers() {
-    return new SpriteRenderer[] { parts.head, parts.tops[0], parts.tops[1], parts.tops[2], parts.bottoms[0], parts.bottoms[1], parts.bottoms[2] };
   }
   public void SetPurposePos(Target.Purpose purpose) {
     transform.position = territory.GetSpot(purpose).position;
@@ -87,9 +84,6 @@ public class Character : Entity {
     transform.position = pos;
     if(Vector2.Distance(pos, target.Route(0)) < 0.01f) {
       target.Remove(0);
-    }
-    if(target.RouteCount() == 0 && target.IsThereLastPos(pos)) {
-      SetState(State.Stay);
     }
   }
   public void SetDepartureSpeech(UnityAction<Speech> finished = null) {
