@@ -40,6 +40,7 @@ public class Gauge : MonoBehaviour {
       }
     }
     current_per = 0f;
+    target_per = 0f;
     bar.size = new Vector2(0f, bar.size.y);
 		fix_sprite = false;
   }
