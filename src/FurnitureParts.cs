@@ -59,7 +59,7 @@ public class FurnitureParts : SortObject {
     type = parts.type;
     // Rotation takes whole degrees only, since euler_z is an int.
     Utils.SetPosition(this.transform, parts.pos);
-    transform.localEulerAngles = new Vector3(0f, 0f, (float)parts.euler_z);
+    transform.localEulerAngles = new Vector3(0f, 0f, parts.euler_z);
     if(!particle) {
       sr.sprite = parts.sprite;
       sr.flipX = parts.flipX;
