@@ -48,7 +48,7 @@ public class FieldMap : Field
     protected override void Post()
     {
         var map = GetTerritory(Territory.Type.FieldOutside).GetBg();
-        for (int i = 0; i < 5; i++)
+        for (int i = 0; i < (int)Data.AreaData.eArea.Max; i++)
         {
             var t = map.transform.Find("area_" + i);
             Animator a = t.GetComponent<Animator>();
@@ -66,7 +66,7 @@ public class FieldMap : Field
 
             // Areas above index 1 are not playable yet: they show the development icon, nudged
             // down by 0.01, and their marker animation is stopped.
-            if (i > 1)
+            if (i > (int)Data.AreaData.eArea.WOODS)
             {
                 b.SetMarkSprite(SpriteCommon.GetDevelepmentIcon());
                 var pos = b.mark.transform.localPosition;
@@ -121,7 +121,7 @@ public class FieldMap : Field
         foreach (var button in buttons)
         {
             // Only areas 0 and 1 animate; markers for areas under development stay stopped.
-            if (button.id > 1) continue;
+            if (button.id > (int)Data.AreaData.eArea.WOODS) continue;
 
             button.Stop();
             button.SetAnimation(DefaultAnimation);
@@ -320,7 +320,7 @@ public class FieldMap : Field
             var p = root.transform.Find("area");
             // Index 0 is skipped: only areas 1 to 4 have animators in the prompt prefab, and every
             // one but the bought area is hidden.
-            for (int i = 1; i < 5; i++)
+            for (int i = 1; i < (int)Data.AreaData.eArea.Max; i++)
             {
                 var anime = p.Find("area_" + i).GetComponent<Animator>();
 
