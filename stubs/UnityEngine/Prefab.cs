@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: builds a GameObject tree from a prefab JSON file (GAPS.md section 3).
+// Stand-in for the Unity engine: builds a GameObject tree from a prefab JSON file.
 using System;
 using System.Collections;
 using System.Collections.Generic;
